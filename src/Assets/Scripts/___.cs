@@ -121,7 +121,7 @@ public class 训练场 : MonoBehaviour
                 if (怪物类型 == 10)
                 {
                     属性.sc.当前经验 += 10;
-                    战斗信息.sc.信息 = "\n经验+ 5 \n";
+                    战斗信息.sc.信息 = "\n经验+ 10 \n";
                 }
                 else if (怪物类型 >= 7)
                 {

@@ -352,7 +352,7 @@ public class 属性 : MonoBehaviour
 
 
 
-        经验条.fillAmount = (float)当前经验 / (float)需要经验;
+        经验条.fillAmount = (float)当前经验 / 需要经验;
 
     }
 
